@@ -26,3 +26,52 @@ public delegate void LogoutResultCallbackPtr([MarshalAs(UnmanagedType.LPWStr)]st
 public delegate void PhoneConnectedCallbackPtr([MarshalAs(UnmanagedType.LPWStr)]string SessionID, [MarshalAs(UnmanagedType.LPWStr)]string DeviceConnectionId, int PhoneConnected, [MarshalAs(UnmanagedType.LPWStr)]string Description);
 /// <exclude/>
 public delegate void PhoneSelfTestResultCallbackPtr([MarshalAs(UnmanagedType.LPWStr)]string ActionID, int TestResult, [MarshalAs(UnmanagedType.LPStr)]string FullResult);
+
+namespace EvveVo
+{
+    /// <summary>
+    /// Converts the packed strings of the native interface to and from .NET types.
+    /// </summary>
+    public class EvveVoHelpers
+    {
+        /// <summary>
+        /// Turns a hex sequence with 2 characters/byte into its bytes. An empty string gives an
+        /// empty array.
+        /// </summary>
+        public static byte[] UnpackByteArray(string HexString)
+        {
+            byte[] bytes = new byte[HexString.Length / 2];
+            for (int i = 0; i < bytes.Length; ++i)
+            {
+                bytes[i] = System.Convert.ToByte(HexString.Substring(2 * i, 2), 16);
+            }
+            return bytes;
+        }
+
+        /// <summary>
+        /// Decodes an image given as a hex sequence, with or without a leading "0x". An empty
+        /// string gives null.
+        /// </summary>
+        public static System.Drawing.Bitmap ConvertStringToBitmap(string HexString)
+        {
+            if (HexString.StartsWith("0x"))
+                HexString = HexString.Substring(2);
+            if (HexString.Length == 0)
+                return null;
+            return new System.Drawing.Bitmap(new System.IO.MemoryStream(UnpackByteArray(HexString)));
+        }
+
+        /// <summary>
+        /// Packs strings the way ArrayOfStrings reads them back: each item followed by "|".
+        /// </summary>
+        public static string PackArrayOfStrings(string[] Strings)
+        {
+            System.Text.StringBuilder packed = new System.Text.StringBuilder();
+            foreach (string s in Strings)
+            {
+                packed.Append(s).Append('|');
+            }
+            return packed.ToString();
+        }
+    }
+}
