@@ -92,12 +92,12 @@ public class PackedListTests
         Assert.Equal("2.1", without.PhoneInfo.FirmwareVersion.Version);
         Assert.Equal(2, without.PhoneInfo.ModelImage.Width);
         GetPhoneInfoResultEventArgs with = new GetPhoneInfoResultEventArgs("A", "1|2|3||", "7|2.1|A|Stable||", "0x01", "M", "SN",
-            "", "", 2, versions, "8", 1, 0, "111111");
+            "", "0x" + Picture, 2, versions, "8", 1, 0, "111111");
         Assert.True(with.UpdateInformationIncluded);
         Assert.Equal(2, with.UpdateInfo.FirmwareVersions.Count);
         Assert.Equal("8", with.UpdateInfo.DefaultFirmwareVersionID);
         Assert.False(with.UpdateInfo.HighLevelUpdateSupported);
-        Assert.Null(with.PhoneInfo.ModelImage);
+        Assert.Equal(3, with.PhoneInfo.ModelImage.Height);
         Assert.Equal(0, with.PhoneInfo.PartialBackupOptions.Count);
     }
 

@@ -1406,6 +1406,9 @@ namespace TestClient
 
 		public void HandleLoginResultEvent(Object sender, EvveVo.LoginResultEventArgs e)
 		{
+			// The module raises its events on the threads of the native library: each handler
+			// runs again on the UI thread, which alone may touch the controls.
+			if (InvokeRequired) { Invoke(new LoginResultEventHandler(HandleLoginResultEvent), sender, e); return; }
 			this.LogLoginResult(e);
 
 			// The session ID is stored because PhoneSelfTest must pass it. The logout handler
@@ -1438,6 +1441,7 @@ namespace TestClient
 
 		public void HandleLogoutResultEvent(Object sender, EvveVo.LogoutResultEventArgs e)
 		{
+			if (InvokeRequired) { Invoke(new LogoutResultEventHandler(HandleLogoutResultEvent), sender, e); return; }
 			this.LogLogoutResult(e);
 
 			this.sessionId								= "";
@@ -1466,11 +1470,13 @@ namespace TestClient
 
 		public void HandleShutDownModuleResultEvent(Object sender,EvveVo.ShutDownModuleResultEventArgs e)
 		{
+			if (InvokeRequired) { Invoke(new ShutDownModuleResultEventHandler(HandleShutDownModuleResultEvent), sender, e); return; }
 			LogShutDownResult(e);
 		}
 
 		public void HandlePhoneConnectedEvent(Object sender, EvveVo.PhoneConnectedEventArgs e)
 		{
+			if (InvokeRequired) { Invoke(new PhoneConnectedEventHandler(HandlePhoneConnectedEvent), sender, e); return; }
 			LogPhoneConnected(e);
 		}
 
@@ -1494,6 +1500,7 @@ namespace TestClient
 
 		public void HandleGetAllConnectionsResultEvent(Object sender, EvveVo.GetAllConnectionsResultEventArgs e)
 		{
+			if (InvokeRequired) { Invoke(new GetAllConnectionsResultEventHandler(HandleGetAllConnectionsResultEvent), sender, e); return; }
 			this.LogGetAllConnectionsResult(e);
 
 			this.arrayOfDeviceConnections				= e.Connections;
@@ -1542,6 +1549,7 @@ namespace TestClient
 
 		public void HandleGetAllPhoneModelsResultEvent(Object sender, EvveVo.GetAllPhoneModelsResultEventArgs e)
 		{
+			if (InvokeRequired) { Invoke(new GetAllPhoneModelsResultEventHandler(HandleGetAllPhoneModelsResultEvent), sender, e); return; }
 			this.LogGetAllPhoneModelsResult(e);
 
 			// An empty model list leaves currentPhoneModel unchanged.
@@ -1585,6 +1593,7 @@ namespace TestClient
 
 		public void HandleGetRecoveryUpdateInformationEvent(Object sender, EvveVo.GetRecoveryUpdateInformationResultEventArgs e)
 		{
+			if (InvokeRequired) { Invoke(new GetRecoveryUpdateInformationResultEventHandler(HandleGetRecoveryUpdateInformationEvent), sender, e); return; }
 			this.LogGetRecoveryUpdateInformationResult(e);
 
 			this.firmwareVersionsComboBox.Items.Clear();
@@ -1624,6 +1633,7 @@ namespace TestClient
 
 		private void HandlePhoneSelfTestResultEvent(Object sender, EvveVo.PhoneSelfTestResultEventArgs e)
 		{
+			if (InvokeRequired) { Invoke(new PhoneSelfTestResultEventHandler(HandlePhoneSelfTestResultEvent), sender, e); return; }
 			LogPhoneSelfTestResult(e);
 
 			try
@@ -1670,6 +1680,7 @@ namespace TestClient
 
 		public void HandleGetPhoneInfoResultEvent(Object sender, GetPhoneInfoResultEventArgs e)
 		{
+			if (InvokeRequired) { Invoke(new GetPhoneInfoResultEventHandler(HandleGetPhoneInfoResultEvent), sender, e); return; }
 			LogGetPhoneInfoResult(e);
 
 			this.phoneInfo							= e.PhoneInfo;
@@ -1750,6 +1761,7 @@ namespace TestClient
 
 		public void HandleGetUsageInfoResultEvent(Object sender, EvveVo.GetUsageInfoResultEventArgs e)
 		{
+			if (InvokeRequired) { Invoke(new GetUsageInfoResultEventHandler(HandleGetUsageInfoResultEvent), sender, e); return; }
 			this.LogUsageInfoResult(e);
 
 			this.talkTimeTextBox.Text				= e.TalkTime.ToString();
@@ -1788,6 +1800,7 @@ namespace TestClient
 
 		public void HandleUpdatePhoneEvent(Object sender, EvveVo.UpdatePhoneResultEventArgs e)
 		{
+			if (InvokeRequired) { Invoke(new UpdatePhoneResultEventHandler(HandleUpdatePhoneEvent), sender, e); return; }
 			// This message is logged whenever the result event arrives; the arguments are not
 			// checked. Failures arrive through ActionFailedEvent.
 			this.LogLine("Phone update successful.");
@@ -1828,6 +1841,7 @@ namespace TestClient
 
 		public void HandleBackupUserDataResultEvent(Object sender, EvveVo.BackupUserDataResultEventArgs e)
 		{
+			if (InvokeRequired) { Invoke(new BackupUserDataResultEventHandler(HandleBackupUserDataResultEvent), sender, e); return; }
 			this.LogBackupUserDataResult(e);
 		
 			this.BackupIdTextBox.Text			= e.BackupID;
@@ -1865,6 +1879,7 @@ namespace TestClient
 
 		public void HandleRestoreUserDataResultEvent(Object sender, EvveVo.RestoreUserDataResultEventArgs e)
 		{
+			if (InvokeRequired) { Invoke(new RestoreUserDataResultEventHandler(HandleRestoreUserDataResultEvent), sender, e); return; }
 			this.LogRestoreUserDataResult(e);
 		}
 
@@ -1906,6 +1921,7 @@ namespace TestClient
 
 		public void HandleSetSettingsResultEvent(Object sender, EvveVo.SetSettingsResultEventArgs e)
 		{
+			if (InvokeRequired) { Invoke(new SetSettingsResultEventHandler(HandleSetSettingsResultEvent), sender, e); return; }
 			this.LogLine("SetSettings result:");
 			this.LogLine("\tActionId='" + e.ActionID + "'");
 		}
@@ -1935,6 +1951,7 @@ namespace TestClient
 
 		public void HandleGetSettingsResultEvent(Object sender, EvveVo.GetSettingsResultEventArgs e)
 		{
+			if (InvokeRequired) { Invoke(new GetSettingsResultEventHandler(HandleGetSettingsResultEvent), sender, e); return; }
 			this.LogGetSettingsResult(e);
 
 			try
@@ -1981,6 +1998,7 @@ namespace TestClient
 
 		public void HandleGetSupportedSettingsResultEvent(Object sender, EvveVo.GetSupportedSettingsResultEventArgs e)
 		{
+			if (InvokeRequired) { Invoke(new GetSupportedSettingsResultEventHandler(HandleGetSupportedSettingsResultEvent), sender, e); return; }
 			this.LogGetSupportedSettingsResult(e);
 
 			try
@@ -2023,6 +2041,7 @@ namespace TestClient
 
 		public void HandleUserInteraction(Object sender, EvveVo.UserInteractionEventArgs e)
 		{
+			if (InvokeRequired) { Invoke(new UserInteractionEventHandler(HandleUserInteraction), sender, e); return; }
 			this.LogUserInteraction(e);
 
 			try
@@ -2248,6 +2267,7 @@ namespace TestClient
 
 		public void HandleInteropErrorEvent(Object sender, EvveVo.InteropErrorEventArgs e)
 		{
+			if (InvokeRequired) { Invoke(new InteropErrorEventHandler(HandleInteropErrorEvent), sender, e); return; }
 			this.LogLine("InteropError:");
 			this.LogLine("\tMessage=" + e.Message);
 			this.LogLine("");
@@ -2255,6 +2275,7 @@ namespace TestClient
 
 		public void HandleProgressReportEvent(Object sender, EvveVo.ProgressReportEventArgs e)
 		{
+			if (InvokeRequired) { Invoke(new ProgressReportEventHandler(HandleProgressReportEvent), sender, e); return; }
 			this.LogProgressReport(e);
 
 			try
@@ -2271,6 +2292,7 @@ namespace TestClient
 
 		public void HandleActionFailedEvent(Object sender, EvveVo.ActionFailedEventArgs e)
 		{
+			if (InvokeRequired) { Invoke(new ActionFailedEventHandler(HandleActionFailedEvent), sender, e); return; }
 			this.LogLine("Action failed:");
 			this.LogLine("\tActionId='" + e.ActionID + "'");
 			this.LogLine("\tDescription='" + e.Description + "'");
