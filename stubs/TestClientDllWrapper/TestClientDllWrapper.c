@@ -440,8 +440,7 @@ static char *restore(Phone *p, const Backup *b, int *restored, int *total)
 	char **lines;
 	int n = split(b->settings, "\n", &lines);
 	for (int i = 0; i < n; i++)
-		if (!apply_settings(p, lines[i], 0))
-			apply_settings(p, lines[i], 1);
+		apply_settings(p, lines[i], 1);   /* a category that the phone lacks is left out */
 	return failed;
 }
 
