@@ -670,7 +670,7 @@ void Module_GetPhoneInfo(wstr SessionID, wstr ActionID, wstr DeviceConnectionID,
 {
 	REGISTERED();
 	char *action = U(ActionID);
-	wstr a[11] = { 0 };
+	wstr a[9] = { 0 };
 	char *picture = NULL;
 	int recommended = 0, highlevel = 0;
 	LOCK();
