@@ -140,6 +140,23 @@ public class ModuleJobTests
     }
 
     [Fact]
+    public void RequestsStartedOneRightAfterAnotherEachSendTheirOwnArguments()
+    {
+        using (ModuleSession s = new ModuleSession())
+        {
+            for (int i = 0; i < 20; ++i)
+            {
+                string info = s.Module.NewActionID(), connections = s.Module.NewActionID();
+                s.Module.GetPhoneInfo("COM3", false, info);
+                s.Module.GetAllConnections(connections);
+                Assert.Equal("LP200-0001", s.WaitFor<GetPhoneInfoResultEventArgs>(e => e.ActionID == info).PhoneInfo.SerialNumber);
+                s.WaitFor<GetAllConnectionsResultEventArgs>(e => e.ActionID == connections);
+            }
+            Assert.Empty(s.Events<ActionFailedEventArgs>());
+        }
+    }
+
+    [Fact]
     public void GetUsageInfoGivesTalkAndOperationTime()
     {
         using (ModuleSession s = new ModuleSession())

@@ -6,7 +6,7 @@ using System.Threading;
 using EvveVo;
 using Xunit;
 
-// LanlanoModule keeps its module and the request arguments in statics: one request at a time.
+// LanlanoModule keeps the module that gets the callbacks in a static: one module at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>

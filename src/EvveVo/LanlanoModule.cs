@@ -45,10 +45,11 @@ namespace EvveVo
 		    ShutDownModuleResultCallbackPtr ShutDownModuleResult);
 		/// <summary>
 		/// These statics hand arguments from a public request method to the thread that makes the
-		/// native call. All requests share the same fields, so start one request and let its thread
-		/// read them before starting the next; otherwise the thread may send the later request's
-		/// values.
+		/// native call. All requests share the same fields, so a request waits on m_StaticsFree
+		/// before it writes them, and its thread frees them through StaticsRead once it has read
+		/// them; a later request cannot overwrite values that the earlier thread has not sent yet.
 		/// </summary>
+		private static readonly SemaphoreSlim m_StaticsFree = new SemaphoreSlim(1, 1);
 		private static string m_str1;
 		private static string m_str2;
 		private static string m_str3;
@@ -423,6 +424,17 @@ namespace EvveVo
             return 1;
         }
 
+        /// <summary>
+        /// Each Send method wraps the last argument of its native call in this. Arguments are
+        /// evaluated from left to right, so the thread has read every static when it frees them
+        /// for the next request, and does so before the native call, which may block for long.
+        /// </summary>
+        private static T StaticsRead<T>(T LastArgument)
+        {
+            m_StaticsFree.Release();
+            return LastArgument;
+        }
+
         public event InteropErrorEventHandler InteropErrorEvent;
         /// <summary>
         /// Raises an error event on the current module for problems found in the wrapper itself
@@ -480,6 +492,7 @@ namespace EvveVo
         /// </summary>
         public void UserInteractionResult(int ChoiceID, string TextResult, string ActionID)
         {
+            m_StaticsFree.Wait();
             m_int1 = ChoiceID;
             m_str1 = TextResult;
             m_str2 = m_SessionID;
@@ -489,7 +502,7 @@ namespace EvveVo
         }
         public static void UserInteractionResultSend()
         {
-            Module_UserInteractionResult(m_int1, m_str1, m_str2, m_str3);
+            Module_UserInteractionResult(m_int1, m_str1, m_str2, StaticsRead(m_str3));
         }
 
         public event UserInteractionEventHandler UserInteractionEvent;
@@ -505,6 +518,7 @@ namespace EvveVo
             // place when Module_Login runs.
             Module_SetModuleUrl(EndPoint);
 
+            m_StaticsFree.Wait();
             m_str1 = UserName;
             m_str2 = Password;
             m_str3 = ActionID;
@@ -523,7 +537,7 @@ namespace EvveVo
         }
         public static void LoginSend()
         {
-            Module_Login(m_str1, m_str2, m_str3, m_str4, m_str5, m_str6, m_str7, m_str8, m_str9, m_str10, m_int1);
+            Module_Login(m_str1, m_str2, m_str3, m_str4, m_str5, m_str6, m_str7, m_str8, m_str9, m_str10, StaticsRead(m_int1));
         }
         
         public event LoginResultEventHandler LoginResultEvent;
@@ -540,6 +554,7 @@ namespace EvveVo
 
         public void Logout(string ActionID)
         {
+            m_StaticsFree.Wait();
             m_str1 = m_SessionID;
             m_str2 = ActionID;
             Thread S = new Thread(new ThreadStart(LogoutSend));
@@ -547,7 +562,7 @@ namespace EvveVo
         }
         public static void LogoutSend()
         {
-            Module_Logout(m_str1, m_str2);
+            Module_Logout(m_str1, StaticsRead(m_str2));
         }
 
         public event LogoutResultEventHandler LogoutResultEvent;
@@ -564,6 +579,7 @@ namespace EvveVo
 
         public void GetAllPhoneModels(string ActionID)
         {
+            m_StaticsFree.Wait();
             m_str1 = m_SessionID;
             m_str2 = ActionID;
             Thread S = new Thread(new ThreadStart(GetAllPhoneModelsSend));
@@ -571,7 +587,7 @@ namespace EvveVo
         }
         public static void GetAllPhoneModelsSend()
         {
-            Module_GetAllPhoneModels(m_str1, m_str2);
+            Module_GetAllPhoneModels(m_str1, StaticsRead(m_str2));
         }
         
         public event GetAllPhoneModelsResultEventHandler GetAllPhoneModelsResultEvent;
@@ -583,6 +599,7 @@ namespace EvveVo
 
         public void GetAllConnections(string ActionID)
         {
+            m_StaticsFree.Wait();
             m_str1 = m_SessionID;
             m_str2 = ActionID;
             Thread S = new Thread(new ThreadStart(GetAllConnectionsSend));
@@ -590,7 +607,7 @@ namespace EvveVo
         } 
         public static void GetAllConnectionsSend()
         {
-            Module_GetAllConnections(m_str1, m_str2);
+            Module_GetAllConnections(m_str1, StaticsRead(m_str2));
         }
 
         public event GetAllConnectionsResultEventHandler GetAllConnectionsResultEvent;
@@ -602,6 +619,7 @@ namespace EvveVo
         
         public void GetPhoneInfo(string DeviceConnectionID, bool IncludeUpdateInformation, string ActionID)
         {
+            m_StaticsFree.Wait();
 	        m_str1 = m_SessionID;
             m_str2 = ActionID;
             m_str3 = DeviceConnectionID;
@@ -611,7 +629,7 @@ namespace EvveVo
         }
         public static void GetPhoneInfoSend()
         {
-            Module_GetPhoneInfo(m_str1, m_str2, m_str3, m_int1);
+            Module_GetPhoneInfo(m_str1, m_str2, m_str3, StaticsRead(m_int1));
         }
 
         public event GetPhoneInfoResultEventHandler GetPhoneInfoResultEvent;
@@ -623,6 +641,7 @@ namespace EvveVo
 				
         public void GetUsageInfo(string DeviceConnectionID, string IMEINumber, string ESNNumber, string MEID, string ActionID)
         {
+            m_StaticsFree.Wait();
             m_str1 = DeviceConnectionID;
             m_str2 = IMEINumber;
             m_str3 = ESNNumber;
@@ -634,7 +653,7 @@ namespace EvveVo
         }
         public static void GetUsageInfoSend()
         {
-            Module_GetUsageInfo(m_str1, m_str2, m_str3, m_str4, m_str5, m_str6);
+            Module_GetUsageInfo(m_str1, m_str2, m_str3, m_str4, m_str5, StaticsRead(m_str6));
         }
         
         public event GetUsageInfoResultEventHandler GetUsageInfoResultEvent;
@@ -646,6 +665,7 @@ namespace EvveVo
         
         public void GetRecoveryUpdateInformation(string DeviceConnectionID, string ModelName, string ActionID)
         {
+            m_StaticsFree.Wait();
             m_str1 = m_SessionID;
             m_str2 = ActionID;
             m_str3 = DeviceConnectionID;
@@ -655,7 +675,7 @@ namespace EvveVo
         }
         public static void GetRecoveryUpdateInformationSend()
         {
-            Module_GetRecoveryUpdateInformation(m_str1, m_str2, m_str3, m_str4);
+            Module_GetRecoveryUpdateInformation(m_str1, m_str2, m_str3, StaticsRead(m_str4));
         }
 
         public event GetRecoveryUpdateInformationResultEventHandler GetRecoveryUpdateInformationResultEvent;
@@ -671,6 +691,7 @@ namespace EvveVo
         /// </summary>
         public void PhoneSelfTest(string DeviceConnectionID, string SessionID, string ActionID)
         {
+            m_StaticsFree.Wait();
             m_str1 = DeviceConnectionID;
             m_str2 = SessionID;
             m_str3 = ActionID;
@@ -679,7 +700,7 @@ namespace EvveVo
         }
         public static void PhoneSelfTestSend()
         {
-            Module_PhoneSelfTest(m_str1, m_str2, m_str3);
+            Module_PhoneSelfTest(m_str1, m_str2, StaticsRead(m_str3));
         }
                 
         public event PhoneSelfTestResultEventHandler PhoneSelfTestResultEvent;
@@ -691,6 +712,7 @@ namespace EvveVo
 				
         public void BackupUserData(string DeviceConnectionID, string IMEINumber, string ESNNumber, string MEID, bool FullBackup, string[] PartialBackupOptions, string ActionID)
         {
+            m_StaticsFree.Wait();
             m_str1 = DeviceConnectionID;
             m_str2 = IMEINumber;
             m_str3 = ESNNumber;
@@ -706,7 +728,7 @@ namespace EvveVo
         }
         public static void BackupUserDataSend()
         {
-            Module_BackupUserData(m_str1, m_str2, m_str3, m_str4, m_int1, m_str5, m_str6, m_str7);
+            Module_BackupUserData(m_str1, m_str2, m_str3, m_str4, m_int1, m_str5, m_str6, StaticsRead(m_str7));
         }
 
         public event BackupUserDataResultEventHandler BackupUserDataResultEvent;
@@ -721,6 +743,7 @@ namespace EvveVo
         /// </summary>
         public void RestoreUserData(string DeviceConnectionID, string IMEINumber, string ESNNumber, string MEID, string BackupID, int KeepBackup, string ActionID)
         {
+            m_StaticsFree.Wait();
             m_str1 = DeviceConnectionID;
             m_str2 = IMEINumber;
             m_str3 = ESNNumber;
@@ -734,7 +757,7 @@ namespace EvveVo
         }
         public static void RestoreUserDataSend()
         {
-            Module_RestoreUserData(m_str1, m_str2, m_str3, m_str4, m_str5, m_int1, m_str6, m_str7);
+            Module_RestoreUserData(m_str1, m_str2, m_str3, m_str4, m_str5, m_int1, m_str6, StaticsRead(m_str7));
         }
          
         public event RestoreUserDataResultEventHandler RestoreUserDataResultEvent;
@@ -751,6 +774,7 @@ namespace EvveVo
         /// </summary>
         public void UpdatePhone(string DeviceConnectionID, string IMEINumber, string ESNNumber, string MEID, bool IgnorePhone, string ModelName, int UpdateFirmware, bool Refurbish, string FirmwareVersionID, string BackupID, string ActionID)
         {
+            m_StaticsFree.Wait();
             m_str1 = m_SessionID;
             m_str2 = ActionID;
             m_str3 = DeviceConnectionID;
@@ -772,7 +796,7 @@ namespace EvveVo
         /// </summary>
         public static void UpdatePhoneSend()
         {
-            Module_UpdatePhone(m_str1, m_str2, m_str3, m_str4, m_str5, m_str6, m_bool1, m_str7, m_int1, m_bool2, m_str8, m_str9);
+            Module_UpdatePhone(m_str1, m_str2, m_str3, m_str4, m_str5, m_str6, m_bool1, m_str7, m_int1, m_bool2, m_str8, StaticsRead(m_str9));
         }
         
         public event UpdatePhoneResultEventHandler UpdatePhoneResultEvent;
@@ -784,6 +808,7 @@ namespace EvveVo
 				
         public void GetSupportedSettings(string DeviceConnectionID, string IMEINumber, string ESNNumber, string MEID, bool IncludeDefaultSettings, string ActionID)
         {
+            m_StaticsFree.Wait();
             m_str1 = DeviceConnectionID;
             m_str2 = IMEINumber;
             m_str3 = ESNNumber;
@@ -796,7 +821,7 @@ namespace EvveVo
         }
         public static void GetSupportedSettingsSend()
         {
-            Module_GetSupportedSettings(m_str1, m_str2, m_str3, m_str4, m_int1, m_str5, m_str6);
+            Module_GetSupportedSettings(m_str1, m_str2, m_str3, m_str4, m_int1, m_str5, StaticsRead(m_str6));
         }
          
         public event GetSupportedSettingsResultEventHandler GetSupportedSettingsResultEvent;
@@ -808,6 +833,7 @@ namespace EvveVo
 				
         public void GetSettings(string DeviceConnectionID, string IMEINumber, string ESNNumber, string MEID, string[] SettingCategories, string ActionID)
         {
+            m_StaticsFree.Wait();
             m_str1 = DeviceConnectionID;
             m_str2 = IMEINumber;
             m_str3 = ESNNumber;
@@ -820,7 +846,7 @@ namespace EvveVo
         }
         public static void GetSettingsSend()
         {
-            Module_GetSettings(m_str1, m_str2, m_str3, m_str4, m_str5, m_str6, m_str7);
+            Module_GetSettings(m_str1, m_str2, m_str3, m_str4, m_str5, m_str6, StaticsRead(m_str7));
         }
 
         public event GetSettingsResultEventHandler GetSettingsResultEvent;
@@ -836,6 +862,7 @@ namespace EvveVo
         /// </summary>
         public void SetSettings(string DeviceConnectionID, string IMEINumber, string ESNNumber, string MEID, byte[] Buffer, int BufferSize, string ActionID)
         {
+            m_StaticsFree.Wait();
             m_str1 = DeviceConnectionID;
             m_str2 = IMEINumber;
             m_str3 = ESNNumber;
@@ -851,7 +878,7 @@ namespace EvveVo
         }
         public static void SetSettingsSend()
         {
-            Module_SetSettings(m_str1, m_str2, m_str3, m_str4, m_byte1, m_int1, m_str5, m_str6);
+            Module_SetSettings(m_str1, m_str2, m_str3, m_str4, m_byte1, m_int1, m_str5, StaticsRead(m_str6));
         }
         
         public event SetSettingsResultEventHandler SetSettingsResultEvent;
@@ -866,6 +893,7 @@ namespace EvveVo
         /// </summary>
         public void ShutDownModule(string ActionID)
         {
+            m_StaticsFree.Wait();
             m_str1 = m_SessionID;
             m_str2 = ActionID;
             Thread S = new Thread(new ThreadStart(ShutDownModuleSend));
@@ -873,7 +901,7 @@ namespace EvveVo
         }
         public static void ShutDownModuleSend()
         {
-            Module_ShutDownModule(m_str1, m_str2);
+            Module_ShutDownModule(m_str1, StaticsRead(m_str2));
         }
         
         public event ShutDownModuleResultEventHandler ShutDownModuleResultEvent;
