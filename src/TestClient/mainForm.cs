@@ -1597,6 +1597,7 @@ namespace TestClient
 			this.LogGetRecoveryUpdateInformationResult(e);
 
 			this.firmwareVersionsComboBox.Items.Clear();
+			this.currentFirmwareVersion = null;
 			for(int i=0;i<e.FirmwareVersions.Count;++i)
 			{
 				this.firmwareVersionsComboBox.Items.Add(e.FirmwareVersions[i].FirmwareVersionID);
@@ -1702,8 +1703,9 @@ namespace TestClient
 			}
 
 			this.firmwareVersionsComboBox.Items.Clear();
-			// The firmware list is cleared even when no update information came back, so older
-			// entries from a previous phone never remain.
+			this.currentFirmwareVersion = null;
+			// The firmware list and the version chosen from it are cleared even when no update
+			// information came back, so a previous phone's entries never remain.
 			if ( true == e.UpdateInformationIncluded )
 			{
 				for(int i=0; i<e.UpdateInfo.FirmwareVersions.Count; ++i)
@@ -2213,6 +2215,7 @@ namespace TestClient
 				{
 					dr = MessageBox.Show(this, message, caption, mbb);
 				}
+				form.Dispose();
 
 				// This maps the dialog result to the integer code that UserInteractionResult sends
 				// back: OK=0, Cancel=1, Abort=2, Retry=3, Ignore=4, Yes=5, No=6. A result not
@@ -2403,8 +2406,10 @@ namespace TestClient
 			{
 				LogLine("\t\tPhoneModel index='" + i + "'");
 				LogLine("\t\t\tModelName='" + e.PhoneModels[i].ModelName + "'");
-				LogLine("\t\t\tConnectionHardware (Count='" + e.PhoneModels[i].ConnectionHardware.Count + "'):");
-				for(int j = 0; j < e.PhoneModels[i].ConnectionHardware.Count; ++j)
+				// ConnectionHardware is null for a model with no connectors.
+				int connectors = (e.PhoneModels[i].ConnectionHardware == null) ? 0 : e.PhoneModels[i].ConnectionHardware.Count;
+				LogLine("\t\t\tConnectionHardware (Count='" + connectors + "'):");
+				for(int j = 0; j < connectors; ++j)
 				{
 					LogLine("\t\t\t\t'" + e.PhoneModels[i].ConnectionHardware[j] + "'");
 				}
