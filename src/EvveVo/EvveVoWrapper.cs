@@ -16,9 +16,9 @@ namespace EvveVo
     {
         private string m_Message;
         /// <exclude/>
-        public InteropErrorEventArgs(string Messag)
+        public InteropErrorEventArgs(string Message)
         {
-            m_Message = Messag;
+            m_Message = Message;
         }
         public string Message { get { return m_Message; } }
     }
@@ -414,15 +414,13 @@ namespace EvveVo
             // trailing record with only one closing bar is not matched and is left out. "." does
             // not cross line breaks, so fields must not contain newlines.
             MatchCollection Matches = Regex.Matches(PackedArray, @"(.*?)\|(.*?)\|(.*?)\|\|");
-            DeviceConnection dc;
             foreach (Match m in Matches)
             {
                 // The pattern has three groups plus the whole match, so Count is 4 for every
                 // match.
                 if (m.Groups.Count == 4)
                 {
-                    dc = new DeviceConnection(m.Groups[1].Value, m.Groups[2].Value, m.Groups[3].Value);
-                    m_Array.Add(dc);
+                    m_Array.Add(new DeviceConnection(m.Groups[1].Value, m.Groups[2].Value, m.Groups[3].Value));
                 }
             }
         }
@@ -736,14 +734,12 @@ namespace EvveVo
             // connector list and between image, name and flags stay inside the item. A "||"
             // anywhere else in a record would shift every following item.
             MatchCollection Matches = Regex.Matches(PackedArray,@"(.*?\|\|.*?\|\|)");
-            PhoneModelInformation pmi;
             foreach (Match m in Matches)
             {
                 // The pattern has one capture group, so Count is always 2 for a match.
                 if (m.Groups.Count == 2)
                 {
-                    pmi = new PhoneModelInformation(m.Groups[1].Value);
-                    m_Array.Add(pmi);
+                    m_Array.Add(new PhoneModelInformation(m.Groups[1].Value));
                 }
             }
         }
@@ -811,14 +807,12 @@ namespace EvveVo
             // in "|", with one more "|" to close it. For example, "7|2.1|A|Stable||" gives ID "7"
             // and version "2.1".
             MatchCollection Matches = Regex.Matches(PackedArray,@"(.*?)\|(.*?)\|(.*?)\|(.*?)\|\|");
-            FirmwareVersion fv;
             foreach (Match m in Matches)
             {
                 // Four groups plus the whole match make 5, so every match passes this check.
                 if (m.Groups.Count == 5)
                 {
-                    fv = new FirmwareVersion(m.Groups[1].Value, m.Groups[2].Value, m.Groups[3].Value, m.Groups[4].Value);
-                    m_Array.Add(fv);
+                    m_Array.Add(new FirmwareVersion(m.Groups[1].Value, m.Groups[2].Value, m.Groups[3].Value, m.Groups[4].Value));
                 }
             }
         }
@@ -904,13 +898,11 @@ namespace EvveVo
             // A partial backup option record is ID, default flag and description, closed by "||".
             // For example, "ct|1|Contacts||" gives a default option "ct".
             MatchCollection Matches = Regex.Matches(PackedArray,@"(.*?)\|(.*?)\|(.*?)\|\|");
-            PartialBackupOption pbo;
             foreach (Match m in Matches)
             {
                 if (m.Groups.Count == 4)
                 {
-                    pbo = new PartialBackupOption(m.Groups[1].Value, m.Groups[2].Value, m.Groups[3].Value);
-                    m_Array.Add(pbo);
+                    m_Array.Add(new PartialBackupOption(m.Groups[1].Value, m.Groups[2].Value, m.Groups[3].Value));
                 }
             }
         }
@@ -941,7 +933,7 @@ namespace EvveVo
             m_OptionID = OptionID;
             // Only the exact text "1" makes the option default. "true", " 1" and "0" all give
             // false. A null value throws NullReferenceException.
-            m_Default = Default.Equals("1")?true:false;
+            m_Default = Default.Equals("1");
             m_Description = Description;
         }
         public string OptionID{ get { return m_OptionID; } }
@@ -971,10 +963,9 @@ namespace EvveVo
         /// <param name="ManufacturerLogoImage">Manufacturer Logo Image as a hex sequence with leading 0x. Output.</param>
         public int Add(string ModuleID, string DisplayName, string Endpoint, string ManufacturerLogoImage)
         {
-            ModuleInformation m = new ModuleInformation(ModuleID, DisplayName, Endpoint, ManufacturerLogoImage);
             // ArrayList.Add returns the zero-based position of the new item, which is passed back
             // to the caller as the index.
-            return m_Array.Add(m);
+            return m_Array.Add(new ModuleInformation(ModuleID, DisplayName, Endpoint, ManufacturerLogoImage));
         }
         /// <summary>
 	    /// Get the count of items in the list.
