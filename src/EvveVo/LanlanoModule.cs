@@ -497,8 +497,7 @@ namespace EvveVo
             m_str1 = TextResult;
             m_str2 = m_SessionID;
             m_str3 = ActionID;
-            Thread S = new Thread(new ThreadStart(UserInteractionResultSend));
-            S.Start();
+            new Thread(new ThreadStart(UserInteractionResultSend)).Start();
         }
         public static void UserInteractionResultSend()
         {
@@ -532,8 +531,7 @@ namespace EvveVo
             // Convert.ToInt32 maps true to 1 and false to 0, the form the native int flag expects.
             // The same conversion is used for the other bool flags.
             m_int1 = System.Convert.ToInt32(OfflineMode);
-            Thread S = new Thread(new ThreadStart(LoginSend));
-            S.Start();
+            new Thread(new ThreadStart(LoginSend)).Start();
         }
         public static void LoginSend()
         {
@@ -557,8 +555,7 @@ namespace EvveVo
             m_StaticsFree.Wait();
             m_str1 = m_SessionID;
             m_str2 = ActionID;
-            Thread S = new Thread(new ThreadStart(LogoutSend));
-            S.Start();
+            new Thread(new ThreadStart(LogoutSend)).Start();
         }
         public static void LogoutSend()
         {
@@ -582,8 +579,7 @@ namespace EvveVo
             m_StaticsFree.Wait();
             m_str1 = m_SessionID;
             m_str2 = ActionID;
-            Thread S = new Thread(new ThreadStart(GetAllPhoneModelsSend));
-            S.Start();
+            new Thread(new ThreadStart(GetAllPhoneModelsSend)).Start();
         }
         public static void GetAllPhoneModelsSend()
         {
@@ -602,8 +598,7 @@ namespace EvveVo
             m_StaticsFree.Wait();
             m_str1 = m_SessionID;
             m_str2 = ActionID;
-            Thread S = new Thread(new ThreadStart(GetAllConnectionsSend));
-            S.Start();
+            new Thread(new ThreadStart(GetAllConnectionsSend)).Start();
         } 
         public static void GetAllConnectionsSend()
         {
@@ -624,8 +619,7 @@ namespace EvveVo
             m_str2 = ActionID;
             m_str3 = DeviceConnectionID;
             m_int1 = System.Convert.ToInt32(IncludeUpdateInformation);
-            Thread S = new Thread(new ThreadStart(GetPhoneInfoSend));
-            S.Start();
+            new Thread(new ThreadStart(GetPhoneInfoSend)).Start();
         }
         public static void GetPhoneInfoSend()
         {
@@ -648,8 +642,7 @@ namespace EvveVo
             m_str4 = MEID;
             m_str5 = m_SessionID;
             m_str6 = ActionID;
-            Thread S = new Thread(new ThreadStart(GetUsageInfoSend));
-            S.Start();
+            new Thread(new ThreadStart(GetUsageInfoSend)).Start();
         }
         public static void GetUsageInfoSend()
         {
@@ -670,8 +663,7 @@ namespace EvveVo
             m_str2 = ActionID;
             m_str3 = DeviceConnectionID;
             m_str4 = ModelName;
-            Thread S = new Thread(new ThreadStart(GetRecoveryUpdateInformationSend));
-            S.Start();
+            new Thread(new ThreadStart(GetRecoveryUpdateInformationSend)).Start();
         }
         public static void GetRecoveryUpdateInformationSend()
         {
@@ -695,8 +687,7 @@ namespace EvveVo
             m_str1 = DeviceConnectionID;
             m_str2 = SessionID;
             m_str3 = ActionID;
-            Thread S = new Thread(new ThreadStart(PhoneSelfTestSend));
-            S.Start();
+            new Thread(new ThreadStart(PhoneSelfTestSend)).Start();
         }
         public static void PhoneSelfTestSend()
         {
@@ -723,8 +714,7 @@ namespace EvveVo
             m_str5 = EvveVoHelpers.PackArrayOfStrings(PartialBackupOptions);
             m_str6 = m_SessionID;
             m_str7 = ActionID;
-            Thread S = new Thread(new ThreadStart(BackupUserDataSend));
-            S.Start();
+            new Thread(new ThreadStart(BackupUserDataSend)).Start();
         }
         public static void BackupUserDataSend()
         {
@@ -752,8 +742,7 @@ namespace EvveVo
             m_int1 = KeepBackup;
             m_str6 = m_SessionID;
             m_str7 = ActionID;
-            Thread S = new Thread(new ThreadStart(RestoreUserDataSend));
-            S.Start();
+            new Thread(new ThreadStart(RestoreUserDataSend)).Start();
         }
         public static void RestoreUserDataSend()
         {
@@ -787,8 +776,7 @@ namespace EvveVo
             m_bool2 = Refurbish;
             m_str8 = FirmwareVersionID;
             m_str9 = BackupID;
-            Thread S = new Thread(new ThreadStart(UpdatePhoneSend));
-            S.Start();
+            new Thread(new ThreadStart(UpdatePhoneSend)).Start();
         }
         /// <summary>
         /// The bool arguments are marshalled with the default bool marshalling, as a 4-byte Windows
@@ -816,8 +804,7 @@ namespace EvveVo
             m_int1 = System.Convert.ToInt32(IncludeDefaultSettings);
             m_str5 = m_SessionID;
             m_str6 = ActionID;
-            Thread S = new Thread(new ThreadStart(GetSupportedSettingsSend));
-            S.Start();
+            new Thread(new ThreadStart(GetSupportedSettingsSend)).Start();
         }
         public static void GetSupportedSettingsSend()
         {
@@ -841,8 +828,7 @@ namespace EvveVo
             m_str5 = EvveVoHelpers.PackArrayOfStrings(SettingCategories);
             m_str6 = m_SessionID;
             m_str7 = ActionID;
-            Thread S = new Thread(new ThreadStart(GetSettingsSend));
-            S.Start();
+            new Thread(new ThreadStart(GetSettingsSend)).Start();
         }
         public static void GetSettingsSend()
         {
@@ -873,8 +859,7 @@ namespace EvveVo
             m_int1 = BufferSize;
             m_str5 = m_SessionID;
             m_str6 = ActionID;
-            Thread S = new Thread(new ThreadStart(SetSettingsSend));
-            S.Start();
+            new Thread(new ThreadStart(SetSettingsSend)).Start();
         }
         public static void SetSettingsSend()
         {
@@ -896,8 +881,7 @@ namespace EvveVo
             m_StaticsFree.Wait();
             m_str1 = m_SessionID;
             m_str2 = ActionID;
-            Thread S = new Thread(new ThreadStart(ShutDownModuleSend));
-            S.Start();
+            new Thread(new ThreadStart(ShutDownModuleSend)).Start();
         }
         public static void ShutDownModuleSend()
         {
