@@ -946,7 +946,7 @@ namespace TestClient
 			this.keepBackupComboBox.Name = "keepBackupComboBox";
 			this.keepBackupComboBox.Size = new System.Drawing.Size(336, 20);
 			this.keepBackupComboBox.TabIndex = 87;
-			this.keepBackupComboBox.SelectedIndexChanged += new System.EventHandler(this.backupModeComboBox_SelectedIndexChanged);
+			this.keepBackupComboBox.SelectedIndexChanged += new System.EventHandler(this.keepBackupComboBox_SelectedIndexChanged);
 			// 
 			// label9
 			// 
@@ -1360,7 +1360,7 @@ namespace TestClient
 			{
 				// A non-numeric port makes Parse throw, which the catch logs; Open is then never
 				// called.
-				int clientPort = Int32.Parse(clientPortTextBox.Text.ToString());
+				int clientPort = Int32.Parse(clientPortTextBox.Text);
 				LogLine("Starting the client web service server@localhost:" + clientPort);
 				// Open returns 0 on success. Any other value is an error code and is only logged.
 				int return_val=module.Open( clientPort );
@@ -1510,8 +1510,7 @@ namespace TestClient
 			this.connectionsComboBox.Items.Clear();
 			for(int i=0;i<this.arrayOfDeviceConnections.Count;++i)
 			{
-				DeviceConnection conn = arrayOfDeviceConnections[i];
-				connectionsComboBox.Items.Add(conn.DeviceConnectionId);
+				connectionsComboBox.Items.Add(arrayOfDeviceConnections[i].DeviceConnectionId);
 			}
 			//select first connection
 			if(connectionsComboBox.Items.Count>0)
@@ -1648,10 +1647,9 @@ namespace TestClient
 				if (fileName.Length == 0)
 					return;
 
-				FileStream outputFile;
 				// FileMode.Create replaces an existing file. The dialog has already asked about
 				// overwriting.
-				outputFile	= new FileStream(fileName, FileMode.Create, FileAccess.Write);
+				FileStream outputFile	= new FileStream(fileName, FileMode.Create, FileAccess.Write);
 				outputFile.Write(e.FullResult, 0, e.FullResult.Length);
 				outputFile.Close();
 			}
@@ -1726,7 +1724,7 @@ namespace TestClient
 				modelImagePictureBox.SizeMode	= PictureBoxSizeMode.StretchImage;
 				// The image is stretched to fit the fixed 128x139 box. When the phone reports no
 				// image, the box is hidden rather than left showing a previous phone's picture.
-				modelImagePictureBox.Image		= (Image)e.PhoneInfo.ModelImage;
+				modelImagePictureBox.Image		= e.PhoneInfo.ModelImage;
 				modelImagePictureBox.Show();
 			}
 			else
@@ -1849,7 +1847,7 @@ namespace TestClient
 			this.BackupIdTextBox.Text			= e.BackupID;
 		}
 
-		private void backupModeComboBox_SelectedIndexChanged(object sender, System.EventArgs e)
+		private void keepBackupComboBox_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 		}
 
@@ -1964,8 +1962,7 @@ namespace TestClient
 					return;
 
 
-				FileStream outputFile;
-				outputFile	= new FileStream(fileName, FileMode.Create, FileAccess.Write);
+				FileStream outputFile	= new FileStream(fileName, FileMode.Create, FileAccess.Write);
 				outputFile.Write(e.SettingsValues, 0, e.SettingsValues.Length);
 				outputFile.Close();
 			}
@@ -2021,8 +2018,7 @@ namespace TestClient
 						return;
 
 
-					FileStream outputFile1;
-					outputFile1	= new FileStream(fileName1, FileMode.Create, FileAccess.Write);
+					FileStream outputFile1	= new FileStream(fileName1, FileMode.Create, FileAccess.Write);
 					outputFile1.Write(e.DefaultSettings, 0, e.DefaultSettings.Length);
 					outputFile1.Close();
 				}
@@ -2030,8 +2026,7 @@ namespace TestClient
 
 				// The definition file is written after the optional defaults file, so both dialogs
 				// are answered before anything is created on disk.
-				FileStream outputFile;
-				outputFile	= new FileStream(fileName, FileMode.Create, FileAccess.Write);
+				FileStream outputFile	= new FileStream(fileName, FileMode.Create, FileAccess.Write);
 				outputFile.Write(e.SettingsDefinition, 0, e.SettingsDefinition.Length);
 				outputFile.Close();
 			}
@@ -2401,8 +2396,7 @@ namespace TestClient
 			LogLine("");
 			LogLine("\tPhone Models (Count='" + e.PhoneModels.Count.ToString() + "'):");
 			LogLine("");
-			int	i;
-			for(i=0; i<e.PhoneModels.Count; ++i)
+			for(int i=0; i<e.PhoneModels.Count; ++i)
 			{
 				LogLine("\t\tPhoneModel index='" + i + "'");
 				LogLine("\t\t\tModelName='" + e.PhoneModels[i].ModelName + "'");
